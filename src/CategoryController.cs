@@ -28,14 +28,13 @@ public class CategoryController : MonoBehaviour {
 
 	internal GameObject createButtonOfGroup(string str, string pers)
 	{
-		Button _sbutton = Instantiate(sbutton) as Button;
+		Button _sbutton = Instantiate(sbutton);
 		_sbutton.transform.SetParent(gameObject.transform, false);
 		_sbutton.onClick.AddListener( () => {
 			GameController.instance.ctgClick(_sbutton.gameObject);
 		});
 		
-		Sprite ast = Resources.Load<Sprite>("img/"+pers+"/button/button_" + str);
-		_sbutton.GetComponent<Image>().sprite = ast;
+		_sbutton.GetComponent<Image>().sprite = Resources.Load<Sprite>("img/"+pers+"/button/button_" + str);
 		_sbutton.name = (str+"_category");
 		return _sbutton.gameObject;
 	}
@@ -43,8 +42,6 @@ public class CategoryController : MonoBehaviour {
 	public void arrowClick(string bt)
 	{
 		var rt=GetComponent<RectTransform>();
-
-		float ypos = rt.localPosition.y;
 
 		float pack = (GetComponent<HorizontalLayoutGroup>()).spacing;
 		// The first button's height is the step, and the strip moves along y, so the "width" names
