@@ -7,8 +7,8 @@ using UnityEngine.UI;
 /// </summary>
 public class GameController : GameData {
 
-	Hashtable h;
-	Hashtable k;
+	Hashtable buttonLists;
+	Hashtable listModels;
 
 	public static GameController instance { get; private set; }
 
@@ -41,8 +41,8 @@ public class GameController : GameData {
 		// first.
 		base.Start();
 		
-		h = new Hashtable();
-		k = new Hashtable();
+		buttonLists = new Hashtable();
+		listModels = new Hashtable();
 
 	    // The UI hidden for a screenshot comes back when saving finishes.
 	    ScreenshotManager.ScreenshotFinishedSaving += new System.Action(loda);
@@ -62,10 +62,10 @@ public class GameController : GameData {
 			MList<Sprite> listG = ModelGroup.GetComponent<ModelController>().createlistOfClothes(gd_info,out _b_obj,"girl");
 			_b_obj.GetComponent<SpriteRenderer>().sortingLayerName = "girl";
 			listG.name = ("girl"+_b_obj);
-			// h maps each category button to its item list, and k maps that list to the object
-			// whose sprite it changes; clicks and arrows rely on both maps.
-			h.Add(b,listG);
-			k.Add(listG,_b_obj);
+			// buttonLists maps each category button to its item list, and listModels maps that list to
+			// the object whose sprite it changes; clicks and arrows rely on both maps.
+			buttonLists.Add(b,listG);
+			listModels.Add(listG,_b_obj);
 
 		}
 
@@ -80,8 +80,8 @@ public class GameController : GameData {
 			MList<Sprite> listB = ModelGroup.GetComponent<ModelController>().createlistOfClothes(gd_info,out _b_obj,"boy");
 			_b_obj.GetComponent<SpriteRenderer>().sortingLayerName = "boy";
 			listB.name = ("boy"+_b_obj);
-			h.Add(b,listB);
-			k.Add(listB,_b_obj);
+			buttonLists.Add(b,listB);
+			listModels.Add(listB,_b_obj);
 			
 
 		}
@@ -131,15 +131,15 @@ public class GameController : GameData {
 	internal void ctgClick(GameObject btn)
 	{
 		bt = btn;
-		MList<Sprite> _tmp_list = list;
+		MList<Sprite> lastList = list;
 		// next and previous need a category clicked first, since list starts unset.
-		list = h[btn] as MList<Sprite>;
-		GameObject g = k[list] as GameObject;
+		list = buttonLists[btn] as MList<Sprite>;
+		GameObject g = listModels[list] as GameObject;
 		
 
 		// Clicking the open category again toggles its garment and arrows; another category always
 		// puts its garment on.
-		if(list == _tmp_list)
+		if(list == lastList)
 		{
 			g.SetActive(!g.activeSelf);
 			ArrowPanel.SetActive(g.activeSelf);
@@ -197,14 +197,14 @@ public class GameController : GameData {
 
 	public void next()
 	{
-		GameObject g = k[list] as GameObject;
+		GameObject g = listModels[list] as GameObject;
 		g.GetComponent<SpriteRenderer>().sprite = list.Next().Value;
 	
 	}
 
 	public void previous()
 	{
-		GameObject g = k[list] as GameObject;
+		GameObject g = listModels[list] as GameObject;
 		g.GetComponent<SpriteRenderer>().sprite = list.Previous().Value;
 	
 	}
