@@ -45,7 +45,7 @@ public class GameController : GameData {
 		listModels = new Hashtable();
 
 	    // The UI hidden for a screenshot comes back when saving finishes.
-	    ScreenshotManager.ScreenshotFinishedSaving += new System.Action(loda);
+	    ScreenshotManager.ScreenshotFinishedSaving += onScreenshotSaved;
 
 	    CreateAll();
 	}
@@ -123,7 +123,7 @@ public class GameController : GameData {
         StartCoroutine( ScreenshotManager.Save( "screenshot", "AnimeGirlDressUp",true ) );
 	}
 
-    void loda()
+    void onScreenshotSaved()
     {
         UIPanel.SetActive(true);
     }
